@@ -3,7 +3,6 @@ using DevExpress.XtraTreeList.StyleFormatConditions;
 using Brarovo.UI.Common;
 using Brarovo.UI.Common.Controls.WizardControl;
 using Brarovo.GuiCommon.Properties;
-using Brarovo.Common.Ui;
 using System;
 using System.Collections;
 using System.Collections.Generic;

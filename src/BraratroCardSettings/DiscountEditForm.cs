@@ -1,0 +1,35 @@
+using System;
+using System.Windows.Forms;
+
+namespace Brarovo.DiscountSystem.BraratroCardSettings
+{
+    /// <summary>The dialog for a system discount; OK, enabled while both names are filled, saves the model.</summary>
+    public partial class DiscountEditForm : Form
+    {
+        private readonly DiscountEditModel model;
+
+        public DiscountEditForm(DiscountEditModel model)
+        {
+            InitializeComponent();
+            this.model = model;
+            textName.Text = model.Name;
+            textShortName.Text = model.ShortName;
+            checkApplyBeforeExcludedVat.Checked = model.ApplyBeforeExcludedVat;
+            UpdateModel(this, EventArgs.Empty);
+        }
+
+        private void UpdateModel(object sender, EventArgs e)
+        {
+            model.Name = textName.Text;
+            model.ShortName = textShortName.Text;
+            model.ApplyBeforeExcludedVat = checkApplyBeforeExcludedVat.Checked;
+            buttonOk.Enabled = model.CanSave;
+        }
+
+        private void buttonOk_Click(object sender, EventArgs e)
+        {
+            model.Save();
+            DialogResult = DialogResult.OK;
+        }
+    }
+}
