@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Brarovo.DiscountSystem;
+using Brarovo.Framework.Common;
+using Brarovo.Framework.Data;
+using Brarovo.ServerStandIn;
+using DevExpress.XtraGrid.Views.Base;
+
+namespace Brarovo.DiscountSystem.Tests
+{
+    /// <summary>Starts the program as Program.Main does, and answers its modal windows as a user would.</summary>
+    internal static class TestHost
+    {
+        private static readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
+        private static readonly HashSet<Form> answered = new HashSet<Form>();
+        private static Timer timer;
+
+        public static BackOfficeServer Start(string dataFile = "RmsEdition.xml")
+        {
+            answers.Clear();
+            return Program.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Server", dataFile));
+        }
+
+        public static DiscountSystemControl Screen => (DiscountSystemControl)MainFormInstance.MainForm.Controls[0];
+
+        public static T Field<T>(object owner, string name) =>
+            (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(owner);
+
+        public static void Invoke(object owner, string method, params object[] args) =>
+            owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
+
+        /// <summary>The rows a grid view shows, in their order on screen.</summary>
+        public static List<T> Rows<T>(ColumnView view)
+        {
+            var rows = new List<T>();
+            for (var handle = 0; view.IsValidRowHandle(handle); handle++)
+                rows.Add((T)view.GetRow(handle));
+            return rows;
+        }
+
+        /// <summary>The next modal windows, in turn, get these answers (e.g. a click on Yes, or a filled wizard).</summary>
+        public static void Answer(params Action<Form>[] next)
+        {
+            foreach (var answer in next)
+                answers.Enqueue(answer);
+            if (timer != null)
+                return;
+            timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal && !answered.Contains(f));
+                if (form == null || answers.Count == 0)
+                    return;
+                answered.Add(form);
+                answers.Dequeue()(form);
+            };
+            timer.Start();
+        }
+
+        /// <summary>Lets the handlers queued on the UI thread (entity listeners) run.</summary>
+        public static void Pump()
+        {
+            for (var i = 0; i < 10; i++)
+                Application.DoEvents();
+        }
+
+        public static T Entity<T>(BackOfficeServer server, string name) where T : Brarovo.Data.NamedEntity
+        {
+            server.FillClient();
+            return EntityManager.INSTANCE.GetAll<T>().Single(e => e.NameLocal == name);
+        }
+    }
+}
