@@ -18,10 +18,12 @@ namespace Brarovo.DiscountSystem.Tests
         private static readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
         private static readonly HashSet<Form> answered = new HashSet<Form>();
         private static Timer timer;
+        private static Exception failure;
 
         public static BackOfficeServer Start(string dataFile = "RmsEdition.xml")
         {
             answers.Clear();
+            failure = null;
             return Program.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Server", dataFile));
         }
 
@@ -56,9 +58,26 @@ namespace Brarovo.DiscountSystem.Tests
                 if (form == null || answers.Count == 0)
                     return;
                 answered.Add(form);
-                answers.Dequeue()(form);
+                try
+                {
+                    answers.Dequeue()(form);
+                }
+                catch (Exception ex)
+                {
+                    failure = failure ?? ex;
+                    form.Close();
+                }
             };
             timer.Start();
+        }
+
+        /// <summary>Rethrows what went wrong while answering a modal window.</summary>
+        public static void ThrowIfAnswerFailed()
+        {
+            var ex = failure;
+            failure = null;
+            if (ex != null)
+                throw new Exception("Answering a modal window failed", ex);
         }
 
         /// <summary>Lets the handlers queued on the UI thread (entity listeners) run.</summary>
