@@ -58,17 +58,30 @@ namespace Brarovo.DiscountSystem.Tests
                 if (form == null || answers.Count == 0)
                     return;
                 answered.Add(form);
-                try
+                var answer = answers.Dequeue();
+                // Posted rather than run here, so that a window the answer opens gets its own answer.
+                form.BeginInvoke((Action)(() =>
                 {
-                    answers.Dequeue()(form);
-                }
-                catch (Exception ex)
-                {
-                    failure = failure ?? ex;
-                    form.Close();
-                }
+                    try
+                    {
+                        answer(form);
+                    }
+                    catch (Exception ex)
+                    {
+                        failure = failure ?? ex;
+                        form.Close();
+                    }
+                }));
             };
             timer.Start();
+        }
+
+        /// <summary>The text of a message box, and the box answered with the given button.</summary>
+        public static string Reply(Form messageBox, DialogResult result = DialogResult.OK)
+        {
+            var text = Field<string>(messageBox, "msgbox_text");
+            messageBox.DialogResult = result;
+            return text;
         }
 
         /// <summary>Rethrows what went wrong while answering a modal window.</summary>

@@ -6,6 +6,7 @@ using Brarovo.Data;
 using Brarovo.DiscountSystem.DiscountSettings;
 using Brarovo.DiscountSystem.DiscountTypes;
 using Brarovo.Framework.UI.Common;
+using Brarovo.GuiCommon.Properties;
 using Brarovo.UI.Common;
 using Brarovo.UI.Common.Controls;
 using Brarovo.UI.Common.Controls.BrarovoGrid;
@@ -92,6 +93,7 @@ namespace Brarovo.DiscountSystem.Tests
             Assert.Equal(TimeSpan.FromHours(10), item.Begin);
             Assert.Equal(TimeSpan.Zero, item.End);
             Assert.Equal(new[] { DayOfWeek.Monday, DayOfWeek.Friday }, item.DaysOfWeek.Select(d => d.ToDayOfWeek()).OrderBy(d => d).ToArray());
+            Assert.Equal(string.Format(Resources.DiscountPeriodNameFormat, 2), stored.DiscountPeriod.NameLocal);
             Assert.NotNull(TestHost.Entity<DiscountPeriod>(server, stored.DiscountPeriod.NameLocal));
             TestHost.Pump();
             Assert.Equal("Карта теста", Focus("Карта теста")?.Name);

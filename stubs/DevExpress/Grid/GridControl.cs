@@ -1,6 +1,7 @@
 // Stand-in for DevExpress.XtraGrid.GridControl, built on DataGridView. The grid holds no binding of its own:
 // its main view (a ColumnView) fills the rows from DataSource and handles editing, sorting and focus.
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -90,8 +91,8 @@ namespace DevExpress.XtraGrid
         protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
         {
             base.OnCellBeginEdit(e);
-            // Check boxes are never edited in place: ToggleCheck sets them on each click.
-            if (View == null || Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn || !View.CanEdit(e.RowIndex, e.ColumnIndex)) e.Cancel = true;
+            // Check boxes and lists are never edited in place: a click toggles the box or opens the list.
+            if (View == null || IsPicked(e.ColumnIndex) || !View.CanEdit(e.RowIndex, e.ColumnIndex)) e.Cancel = true;
         }
 
         protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
@@ -105,6 +106,7 @@ namespace DevExpress.XtraGrid
             base.OnCellMouseUp(e);
             if (e.Button != MouseButtons.Left || e.RowIndex < 0 || e.ColumnIndex < 0 || View == null) return;
             if (Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn) View.ToggleCheck(e.RowIndex, e.ColumnIndex);
+            else if (Columns[e.ColumnIndex] is DataGridViewComboBoxColumn) View.PickFromList(e.RowIndex, e.ColumnIndex);
             else if (View.CanEditQuietly(e.ColumnIndex) && !IsCurrentCellInEditMode) BeginEdit(true);
         }
 
@@ -146,6 +148,29 @@ namespace DevExpress.XtraGrid
                 return;
             }
             base.OnKeyDown(e);
+        }
+
+        protected override bool ProcessKeyPreview(ref Message m)
+        {
+            // Mono's DataGridView leaves Enter to the editor: Enter commits the edit here.
+            if (m.Msg == 0x100 && (Keys)(int)m.WParam == Keys.Enter && IsCurrentCellInEditMode) return EndEdit();
+            return base.ProcessKeyPreview(ref m);
+        }
+
+        private bool IsPicked(int columnIndex) { return Columns[columnIndex] is DataGridViewCheckBoxColumn || Columns[columnIndex] is DataGridViewComboBoxColumn; }
+
+        /// <summary>Shows a menu of the given items at location; a click runs the item's action.</summary>
+        internal void ShowMenu(IEnumerable<KeyValuePair<string, Action>> items, Point location)
+        {
+            var strip = new ContextMenuStrip();
+            foreach (var item in items)
+            {
+                var action = item.Value;
+                strip.Items.Add(item.Key, null, (s, a) => action());
+            }
+            if (strip.Items.Count == 0) return;
+            strip.Closed += (s, a) => BeginInvoke((Action)strip.Dispose);
+            strip.Show(this, location);
         }
 
         protected override void OnDataError(bool displayErrorDialogIfNoHandler, DataGridViewDataErrorEventArgs e)

@@ -187,7 +187,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 result = new DataGridViewCheckBoxColumn { ReadOnly = true };   // toggled by ToggleCheck
             else if (combo != null)
             {
-                var c = new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing };
+                var c = new DataGridViewComboBoxColumn { ReadOnly = true };   // picked by PickFromList
                 c.Items.AddRange(combo.Items.ToArray());
                 result = c;
             }
@@ -335,6 +335,16 @@ namespace DevExpress.XtraGrid.Views.Base
             if (!CanEdit(rowHandle, columnIndex)) return;
             var value = GridControl[columnIndex, rowHandle].Value;
             SetValue(rowHandle, (GridColumn)GridControl.Columns[columnIndex].Tag, !(value is bool && (bool)value));
+        }
+
+        /// <summary>Lets the user pick the cell's value from the column's combo box items.</summary>
+        internal void PickFromList(int rowHandle, int columnIndex)
+        {
+            var column = (GridColumn)GridControl.Columns[columnIndex].Tag;
+            if (!CanEdit(rowHandle, columnIndex)) return;
+            var cell = GridControl.GetCellDisplayRectangle(columnIndex, rowHandle, false);
+            GridControl.ShowMenu(((RepositoryItemComboBox)column.ColumnEdit).Items.Select(item =>
+                new KeyValuePair<string, Action>(Convert.ToString(item), () => SetValue(rowHandle, column, item))), new Point(cell.Left, cell.Bottom));
         }
 
         internal void SortByHeader(int columnIndex)
@@ -524,15 +534,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (!hit.InRow && hit.HitTest != GridHitTest.Column) return;
             var e = new GridMenuEventArgs(hit.InRow ? GridMenuType.Row : GridMenuType.Column, new GridViewMenu(), hit);
             ShowGridMenu?.Invoke(this, e);
-            if (!e.Allow || e.Menu.Items.Count == 0) return;
-            var strip = new ContextMenuStrip();
-            foreach (var item in e.Menu.Items)
-            {
-                var menuItem = item;
-                strip.Items.Add(menuItem.Caption, null, (s, a) => menuItem.PerformClick());
-            }
-            strip.Closed += (s, a) => GridControl.BeginInvoke((Action)strip.Dispose);
-            strip.Show(GridControl, location);
+            if (e.Allow) GridControl.ShowMenu(e.Menu.Items.Select(i => new KeyValuePair<string, Action>(i.Caption, i.PerformClick)), location);
         }
     }
 }

@@ -1,4 +1,4 @@
-using System.ComponentModel;
+using System;
 using System.Globalization;
 using System.Windows.Forms;
 using DevExpress.Utils;
@@ -32,8 +32,8 @@ namespace Brarovo.Framework.UI.Common
     /// <summary>
     /// A text editor for strings or numbers. For a number type only digits (and for Decimal the decimal
     /// separator and, when allowed, a minus) can be typed; EditValue is the decimal typed, null when empty,
-    /// or 0 when empty and null input is not allowed. Leaving it with a value outside Min/MaxDecimalValue
-    /// shows ErrorMessage and keeps the focus.
+    /// or 0 when empty and null input is not allowed. A value outside Min/MaxDecimalValue is brought into range
+    /// when the editor is left, and ErrorMessage is shown under ErrorCaption.
     /// </summary>
     public class BrarovoTextEdit : TextEdit
     {
@@ -68,7 +68,7 @@ namespace Brarovo.Framework.UI.Common
                 if (IsNumber && value != null && !(value is string))
                 {
                     var format = Properties.DisplayFormat.FormatString ?? "";
-                    Text = System.Convert.ToDecimal(value).ToString(format.StartsWith("n") ? "F" + format.Substring(1) : "G", CultureInfo.CurrentCulture);
+                    Text = Convert.ToDecimal(value).ToString(format.StartsWith("n") ? "F" + format.Substring(1) : "G", CultureInfo.CurrentCulture);
                 }
                 else
                     Text = value?.ToString() ?? "";
@@ -87,25 +87,26 @@ namespace Brarovo.Framework.UI.Common
             e.Handled = !allowed;
         }
 
-        protected override void OnEnter(System.EventArgs e)
+        protected override void OnEnter(EventArgs e)
         {
             base.OnEnter(e);
             if (SelectAllOnEnter)
                 SelectAll();
         }
 
-        protected override void OnValidating(CancelEventArgs e)
+        protected override void OnValidated(EventArgs e)
         {
-            base.OnValidating(e);
+            base.OnValidated(e);
             if (!IsNumber || Text.Trim().Length == 0)
                 return;
             decimal value;
-            if (decimal.TryParse(Text, NumberStyles.Number, CultureInfo.CurrentCulture, out value)
-                && value >= MinDecimalValue && value <= MaxDecimalValue && (AllowNegativNumber || value >= 0))
+            bool parsed = decimal.TryParse(Text, NumberStyles.Number, CultureInfo.CurrentCulture, out value);
+            var clamped = Math.Max(AllowNegativNumber ? MinDecimalValue : Math.Max(0, MinDecimalValue), Math.Min(MaxDecimalValue, value));
+            if (parsed && clamped == value)
                 return;
-            MessageBox.Show(this, Properties.ErrorMessage.Length > 0 ? Properties.ErrorMessage : "Недопустимое значение.",
-                Properties.ErrorCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-            e.Cancel = true;
+            EditValue = clamped;
+            if (Properties.ErrorMessage.Length > 0)
+                BeginInvoke((Action)(() => MessageBox.Show(FindForm(), Properties.ErrorMessage, Properties.ErrorCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning)));
         }
     }
 }

@@ -46,7 +46,7 @@ namespace Brarovo.UI.Common.Controls
         private static readonly DateTime Day = DateTime.MinValue;
 
         private readonly List<Record> records = new List<Record>();
-        private readonly DataGridView grid = new DataGridView
+        private readonly DataGridView grid = new TimeGrid
         {
             Dock = DockStyle.Fill,
             AllowUserToAddRows = false,
@@ -67,7 +67,13 @@ namespace Brarovo.UI.Common.Controls
             foreach (var name in DayNames)
                 grid.Columns.Add(new DataGridViewCheckBoxColumn { HeaderText = name, ReadOnly = true });
             grid.CellValueChanged += (s, e) => TimeEdited(e.RowIndex, e.ColumnIndex);
-            grid.CellClick += (s, e) => ToggleDay(e.RowIndex, e.ColumnIndex);
+            grid.CellClick += (s, e) =>
+            {
+                if (e.ColumnIndex >= 2)
+                    ToggleDay(e.RowIndex, e.ColumnIndex);
+                else if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
+                    grid.BeginEdit(true);
+            };
             grid.KeyDown += (s, e) =>
             {
                 if (e.KeyCode == Keys.Space && grid.CurrentCell != null)
@@ -184,6 +190,15 @@ namespace Brarovo.UI.Common.Controls
             if (!TimeSpan.TryParseExact(text, new[] { @"h\:mm", @"hh\:mm", "%h", "hh" }, CultureInfo.InvariantCulture, out time) || time >= TimeSpan.FromDays(1))
                 return null;
             return isEnd && time == TimeSpan.Zero ? TimeSpan.FromDays(1) : time;
+        }
+
+        /// <summary>Commits an edit on Enter, which Mono's DataGridView does not.</summary>
+        private sealed class TimeGrid : DataGridView
+        {
+            protected override bool ProcessKeyPreview(ref Message m)
+            {
+                return m.Msg == 0x100 && (Keys)(int)m.WParam == Keys.Enter && IsCurrentCellInEditMode ? EndEdit() : base.ProcessKeyPreview(ref m);
+            }
         }
 
         private void ToggleDay(int row, int column)
