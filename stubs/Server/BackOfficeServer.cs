@@ -50,7 +50,17 @@ namespace Brarovo.ServerStandIn {
 		}
 
 		public DiscountServiceResult AddDiscountType( ByValue<DiscountType> discountType ) => Save( discountType.Value, "Тип скидки" );
-		public DiscountServiceResult UpdateDiscountType( ByValue<DiscountType> discountType ) => Save( discountType.Value, "Тип скидки" );
+		public DiscountServiceResult UpdateDiscountType( ByValue<DiscountType> discountType ) {
+			// The editor does not send the server's own flags: the stored ones stay.
+			lock ( entities ) {
+				if ( entities.TryGetValue( discountType.Value.Id, out var stored ) && stored is DiscountType storedType ) {
+					discountType.Value.IsConfigurable = storedType.IsConfigurable;
+					if ( discountType.Value is DiscountCardType card && storedType is DiscountCardType storedCard )
+						card.IsSelectable = storedCard.IsSelectable;
+				}
+				return Save( discountType.Value, "Тип скидки" );
+			}
+		}
 		public bool RemoveDiscountType( Guid id ) => SetDeleted<DiscountType>( id, true );
 		public bool RestoreDiscountType( Guid id ) => SetDeleted<DiscountType>( id, false );
 
