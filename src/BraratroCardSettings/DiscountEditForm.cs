@@ -12,9 +12,13 @@ namespace Brarovo.DiscountSystem.BraratroCardSettings
         {
             InitializeComponent();
             this.model = model;
-            textName.Text = model.Name;
-            textShortName.Text = model.ShortName;
-            checkApplyBeforeExcludedVat.Checked = model.ApplyBeforeExcludedVat;
+            // Each control writes the whole model when it changes, so the model's values are taken first.
+            var name = model.Name;
+            var shortName = model.ShortName;
+            var applyBeforeExcludedVat = model.ApplyBeforeExcludedVat;
+            textName.Text = name;
+            textShortName.Text = shortName;
+            checkApplyBeforeExcludedVat.Checked = applyBeforeExcludedVat;
             UpdateModel(this, EventArgs.Empty);
         }
 

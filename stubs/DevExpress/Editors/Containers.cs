@@ -92,7 +92,7 @@ namespace DevExpress.XtraEditors
 
 namespace DevExpress.XtraEditors.DXErrorProvider
 {
-    public enum ErrorType { None, Default, Information, Warning, Critical }
+    public enum ErrorType { Default, Information }
 
     public class DXErrorProvider : ErrorProvider
     {

@@ -23,13 +23,6 @@ namespace DevExpress.XtraEditors
         public RepositoryItemCheckEdit Properties { get; } = new RepositoryItemCheckEdit();
 
         public object EditValue { get { return Checked; } set { Checked = value is bool b && b; } }
-        public event EventHandler EditValueChanged;
-
-        protected override void OnCheckedChanged(EventArgs e)
-        {
-            base.OnCheckedChanged(e);
-            EditValueChanged?.Invoke(this, e);
-        }
     }
 
     public class SpinEdit : NumericUpDown
@@ -42,7 +35,6 @@ namespace DevExpress.XtraEditors
 
         public RepositoryItemSpinEdit Properties { get; } = new RepositoryItemSpinEdit();
 
-        public object EditValue { get { return Value; } set { Value = Convert.ToDecimal(value ?? 0m); } }
         public event EventHandler EditValueChanged;
 
         public new string Text
@@ -123,8 +115,6 @@ namespace DevExpress.XtraEditors
         }
 
         public RepositoryItemComboBox Properties { get; } = new RepositoryItemComboBox();
-
-        public object EditValue { get { return SelectedItem; } set { SelectedItem = value; } }
 
         public new object SelectedItem
         {

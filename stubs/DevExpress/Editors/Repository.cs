@@ -76,13 +76,13 @@ namespace DevExpress.XtraEditors.Repository
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum ButtonPredefines { Glyph, Combo, DropDown, Ellipsis }
+    public enum ButtonPredefines { Glyph, Combo }
     public enum TextEditStyles { Standard, DisableTextEditor }
-    public enum BorderStyles { Default, NoBorder, Simple, Flat }
+    public enum BorderStyles { Default, NoBorder, Simple }
 
     public class EditorButton
     {
-        public EditorButton() : this(ButtonPredefines.Combo) { }
+        public EditorButton() : this(ButtonPredefines.Glyph) { }
         public EditorButton(ButtonPredefines kind) { Kind = kind; }
         public ButtonPredefines Kind { get; set; }
     }
@@ -133,7 +133,7 @@ namespace DevExpress.XtraEditors.Controls
 
 namespace DevExpress.XtraEditors.Mask
 {
-    public enum MaskType { None, Numeric, RegEx }
+    public enum MaskType { None, Numeric }
 
     public class MaskProperties
     {

@@ -9,7 +9,7 @@ using DevExpress.XtraGrid.Views.Base;
 
 namespace DevExpress.XtraGrid
 {
-    public enum FormatConditionEnum { None, Equal, NotEqual }
+    public enum FormatConditionEnum { None, Equal }
 }
 
 namespace DevExpress.XtraGrid.Columns

@@ -20,24 +20,22 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace DevExpress.XtraGrid.Views.Base
 {
-    public enum ShowFilterPanelMode { Default, ShowAlways, Never }
+    public enum ShowFilterPanelMode { Default, Never }
 
     public delegate void CustomColumnDataEventHandler(object sender, CustomColumnDataEventArgs e);
     public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
 
     public class CustomColumnDataEventArgs : EventArgs
     {
-        internal CustomColumnDataEventArgs(GridColumn column, int listSourceRowIndex, object row, object value, bool isGetData)
+        internal CustomColumnDataEventArgs(GridColumn column, object row, object value, bool isGetData)
         {
             Column = column;
-            ListSourceRowIndex = listSourceRowIndex;
             Row = row;
             Value = value;
             IsGetData = isGetData;
         }
 
         public GridColumn Column { get; }
-        public int ListSourceRowIndex { get; }
         public object Row { get; }
         public object Value { get; set; }
         public bool IsGetData { get; }
@@ -278,7 +276,7 @@ namespace DevExpress.XtraGrid.Views.Base
             var row = source[sourceIndex];
             if (column.UnboundType != UnboundColumnType.Bound)
             {
-                var e = new CustomColumnDataEventArgs(column, sourceIndex, row, null, true);
+                var e = new CustomColumnDataEventArgs(column, row, null, true);
                 CustomUnboundColumnData?.Invoke(this, e);
                 return e.Value;
             }
@@ -290,7 +288,7 @@ namespace DevExpress.XtraGrid.Views.Base
             int sourceIndex = order[handle];
             var row = source[sourceIndex];
             if (column.UnboundType != UnboundColumnType.Bound)
-                CustomUnboundColumnData?.Invoke(this, new CustomColumnDataEventArgs(column, sourceIndex, row, value, false));
+                CustomUnboundColumnData?.Invoke(this, new CustomColumnDataEventArgs(column, row, value, false));
             else
             {
                 var property = TypeDescriptor.GetProperties(row).Find(column.FieldName, false);
@@ -368,8 +366,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
     public class GridHitInfo
     {
         public GridHitTest HitTest { get; internal set; }
-        public int RowHandle { get; internal set; } = Base.ColumnView.InvalidRowHandle;
-        public Columns.GridColumn Column { get; internal set; }
         public bool InRow { get { return HitTest == GridHitTest.RowCell || HitTest == GridHitTest.RowIndicator; } }
         public bool IsValid { get { return true; } }
     }
@@ -391,17 +387,14 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class GridMenuEventArgs : EventArgs
     {
-        internal GridMenuEventArgs(GridMenuType menuType, GridViewMenu menu, GridHitInfo hitInfo)
+        internal GridMenuEventArgs(GridMenuType menuType, GridViewMenu menu)
         {
             MenuType = menuType;
             Menu = menu;
-            HitInfo = hitInfo;
         }
 
         public GridMenuType MenuType { get; }
         public GridViewMenu Menu { get; }
-        public GridHitInfo HitInfo { get; }
-        public bool Allow { get; set; } = true;
     }
 
     public class GridViewAppearances
@@ -492,22 +485,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             var grid = GridControl;
             if (grid == null) return info;
             var hit = grid.HitTest(point.X, point.Y);
-            if (hit.Type == DataGridViewHitTestType.Cell)
-            {
-                info.HitTest = GridHitTest.RowCell;
-                info.RowHandle = hit.RowIndex;
-                info.Column = grid.Columns[hit.ColumnIndex].Tag as GridColumn;
-            }
-            else if (hit.Type == DataGridViewHitTestType.RowHeader)
-            {
-                info.HitTest = GridHitTest.RowIndicator;
-                info.RowHandle = hit.RowIndex;
-            }
-            else if (hit.Type == DataGridViewHitTestType.ColumnHeader)
-            {
-                info.HitTest = GridHitTest.Column;
-                info.Column = grid.Columns[hit.ColumnIndex].Tag as GridColumn;
-            }
+            info.HitTest = hit.Type == DataGridViewHitTestType.Cell ? GridHitTest.RowCell
+                : hit.Type == DataGridViewHitTestType.RowHeader ? GridHitTest.RowIndicator
+                : hit.Type == DataGridViewHitTestType.ColumnHeader ? GridHitTest.Column : GridHitTest.None;
             return info;
         }
 
@@ -532,9 +512,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             var hit = CalcHitInfo(location);
             if (!hit.InRow && hit.HitTest != GridHitTest.Column) return;
-            var e = new GridMenuEventArgs(hit.InRow ? GridMenuType.Row : GridMenuType.Column, new GridViewMenu(), hit);
+            var e = new GridMenuEventArgs(hit.InRow ? GridMenuType.Row : GridMenuType.Column, new GridViewMenu());
             ShowGridMenu?.Invoke(this, e);
-            if (e.Allow) GridControl.ShowMenu(e.Menu.Items.Select(i => new KeyValuePair<string, Action>(i.Caption, i.PerformClick)), location);
+            GridControl.ShowMenu(e.Menu.Items.Select(i => new KeyValuePair<string, Action>(i.Caption, i.PerformClick)), location);
         }
     }
 }

@@ -20,7 +20,7 @@ using DevExpress.XtraTreeList.StyleFormatConditions;
 
 namespace DevExpress.XtraTreeList
 {
-    public enum FilterMode { Default, Standard, Smart }
+    public enum FilterMode { Default, Smart }
     public enum HitInfoType { None, Cell, SelectImage }
 
     public class TreeListHitInfo

@@ -12,8 +12,8 @@ namespace DevExpress.Utils
 {
     public enum DefaultBoolean { Default, True, False }
     public enum Trimming { Default, EllipsisCharacter }
-    public enum WordWrap { Default, NoWrap, Wrap }
-    public enum HorzAlignment { Default, Near, Center, Far }
+    public enum WordWrap { Default, NoWrap }
+    public enum HorzAlignment { Default, Far }
     public enum FormatType { None, Numeric }
 
     public class FormatInfo
@@ -92,7 +92,6 @@ namespace DevExpress.Utils
     public class DXMouseEventArgs : MouseEventArgs
     {
         public DXMouseEventArgs(MouseButtons button, int clicks, int x, int y, int delta) : base(button, clicks, x, y, delta) { }
-        public bool Handled { get; set; }
     }
 }
 
@@ -117,5 +116,5 @@ namespace DevExpress.Utils.Menu
 namespace DevExpress.Data
 {
     public enum ColumnSortOrder { None, Ascending, Descending }
-    public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
+    public enum UnboundColumnType { Bound, Boolean }
 }
