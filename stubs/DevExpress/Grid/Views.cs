@@ -89,7 +89,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public abstract class ColumnView : BaseView
     {
-        public const int InvalidRowHandle = int.MinValue;
+        private const int InvalidRowHandle = int.MinValue;
 
         private List<object> source = new List<object>();
         private List<int> order = new List<int>();
