@@ -1,7 +1,8 @@
 // Stand-in for DevExpress.XtraTreeList (TreeList on TreeView, its nodes, columns, options, hit info and
 // style format conditions). The tree is built from DataSource records by KeyFieldName/ParentFieldName; a node
 // shows its first column's value, the SelectImageList image picked by ImageIndexFieldName, and the font of a
-// matching format condition.
+// matching format condition. With OptionsFind.AllowFindPanel and AlwaysVisible, a find box above the tree keeps
+// (when OptionsBehavior.EnableFiltering) only the nodes whose text holds the typed text, with their ancestors.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -48,6 +49,7 @@ namespace DevExpress.XtraTreeList
         private object dataSource;
         private readonly List<TreeListNode> allNodes = new List<TreeListNode>();
         private bool doubleClicking;
+        private TextBox findBox;
 
         public TreeList()
         {
@@ -78,6 +80,7 @@ namespace DevExpress.XtraTreeList
         /// <summary>Shows the records' current values; rebuilds the nodes when the set of records changed.</summary>
         public void RefreshDataSource()
         {
+            UpdateFindPanel();
             var records = Records();
             if (records.Count != allNodes.Count || records.Where((r, i) => !ReferenceEquals(r, allNodes[i].Record)).Any())
                 Build();
@@ -172,8 +175,34 @@ namespace DevExpress.XtraTreeList
                     Nodes.Add(node);
                 UpdateNode(node);
             }
+            var text = findBox != null && findBox.Visible && OptionsBehavior.EnableFiltering ? findBox.Text.Trim() : "";
+            if (text.Length > 0)
+                foreach (var node in allNodes.Where(n => n.Parent == null).ToList())
+                    Filter(node, text);
             ShowRootLines = OptionsView.ShowRoot;
             EndUpdate();
+        }
+
+        /// <summary>Removes the nodes of the subtree that neither hold the text nor have a descendant that does.</summary>
+        private static bool Filter(TreeNode node, string text)
+        {
+            var keep = node.Text.IndexOf(text, StringComparison.CurrentCultureIgnoreCase) >= 0;
+            foreach (var child in node.Nodes.Cast<TreeNode>().ToList())
+                keep |= Filter(child, text);
+            if (!keep) node.Remove();
+            return keep;
+        }
+
+        private void UpdateFindPanel()
+        {
+            var show = OptionsFind.AllowFindPanel && OptionsFind.AlwaysVisible && Parent != null;
+            if (show && findBox == null)
+            {
+                findBox = new TextBox { Dock = DockStyle.Top };
+                findBox.TextChanged += (s, e) => { Build(); ExpandAll(); };
+                Parent.Controls.Add(findBox);
+            }
+            if (findBox != null) findBox.Visible = show;
         }
 
         private void UpdateNode(TreeListNode node)
