@@ -112,8 +112,9 @@ namespace Brarovo.DiscountSystem.Tests
                 Assert.Equal(2, Control<PeriodsScheduleCtrl>(page, "periodsSchedule").Records.Count);
                 FillMainPage(wizard, "Тихие часы", "Тихо", 0, record => record.StartTime = DateTime.MinValue.AddHours(14));
                 Next(wizard);
-                while (Page(wizard) != null && wizard.Visible && wizard.DialogResult != DialogResult.OK)
-                    Next(wizard);
+                Next(wizard);
+                Next(wizard);
+                Next(wizard);
             });
             TestHost.Invoke(TestHost.Screen, "buttonEdit_Click", null, EventArgs.Empty);
             TestHost.ThrowIfAnswerFailed();
