@@ -14,13 +14,6 @@ namespace Brarovo.DiscountSystem.Tests
 {
     public class DeleteAndSystemDiscountTests
     {
-        private static void Focus(string name)
-        {
-            TestHost.Pump();
-            var view = TestHost.Field<BrarovoGridView>(TestHost.Screen, "gridDiscountSystemView");
-            view.FocusedRowHandle = TestHost.Rows<DiscountTypeNative>(view).FindIndex(d => d.Name == name);
-        }
-
         private static string DeleteFocused(DialogResult answer = DialogResult.Yes)
         {
             string shown = null;
@@ -34,14 +27,14 @@ namespace Brarovo.DiscountSystem.Tests
         public void DeleteAndRestoreMarkTheTypeAndItsPeriod()
         {
             var server = TestHost.Start();
-            Focus("Счастливые часы −20%");
+            TestHost.Focus("Счастливые часы −20%");
             Assert.Equal(Resources.DiscountSystemControlDeleteDiscountConfirmation, DeleteFocused());
             var stored = TestHost.Entity<DiscountType>(server, "Счастливые часы −20%");
             Assert.True(stored.Deleted);
             Assert.True(TestHost.Entity<DiscountPeriod>(server, stored.DiscountPeriod.NameLocal).Deleted);
 
             TestHost.Field<CheckEdit>(TestHost.Screen, "checkShowDeleted").Checked = true;
-            Focus("Счастливые часы −20%");
+            TestHost.Focus("Счастливые часы −20%");
             Assert.Equal(Resources.DiscountSystemControlRestoreDiscountConfirmation, DeleteFocused());
             stored = TestHost.Entity<DiscountType>(server, "Счастливые часы −20%");
             Assert.False(stored.Deleted || TestHost.Entity<DiscountPeriod>(server, stored.DiscountPeriod.NameLocal).Deleted);
@@ -54,7 +47,7 @@ namespace Brarovo.DiscountSystem.Tests
         public void SystemDiscountsAreNotDeleted(string name)
         {
             var server = TestHost.Start();
-            Focus(name);
+            TestHost.Focus(name);
             Assert.Equal(string.Format(Resources.CanNotDeleteDefaultDiscount, name), DeleteFocused());
             Assert.False(TestHost.Entity<DiscountType>(server, name).Deleted);
         }
@@ -64,7 +57,7 @@ namespace Brarovo.DiscountSystem.Tests
         {
             TestHost.Start();
             EntityManager.INSTANCE.Update(new LuckyTicketDiscountType { Id = Guid.NewGuid(), Name = new LocalizableValue("Только у клиента"), ShortName = new LocalizableValue("К") });
-            Focus("Только у клиента");
+            TestHost.Focus("Только у клиента");
             string error = null;
             TestHost.Answer(box => TestHost.Reply(box, DialogResult.Yes), box => error = TestHost.Reply(box));
             TestHost.Invoke(TestHost.Screen, "buttonDelete_Click", null, EventArgs.Empty);
@@ -76,7 +69,7 @@ namespace Brarovo.DiscountSystem.Tests
         public void ASystemDiscountIsRenamedInItsDialogWhichNeedsBothNames()
         {
             var server = TestHost.Start();
-            Focus("Плата за обслуживание");
+            TestHost.Focus("Плата за обслуживание");
             TestHost.Answer(form =>
             {
                 var dialog = Assert.IsType<DiscountEditForm>(form);

@@ -46,8 +46,7 @@ namespace Brarovo.DiscountSystem.Tests
 
         private static IList<DiscountPlace> ReopenedPlaces(string name)
         {
-            var view = TestHost.Field<BrarovoGridView>(TestHost.Screen, "gridDiscountSystemView");
-            view.FocusedRowHandle = TestHost.Rows<DiscountTypeNative>(view).FindIndex(d => d.Name == name);
+            TestHost.Focus(name);
             IList<DiscountPlace> places = null;
             TestHost.Answer(wizard =>
             {

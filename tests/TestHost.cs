@@ -5,6 +5,8 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Brarovo.DiscountSystem;
+using Brarovo.DiscountSystem.DiscountTypes;
+using Brarovo.UI.Common.Controls.BrarovoGrid;
 using Brarovo.Framework.Common;
 using Brarovo.Framework.Data;
 using Brarovo.ServerStandIn;
@@ -42,6 +44,15 @@ namespace Brarovo.DiscountSystem.Tests
             for (var handle = 0; view.IsValidRowHandle(handle); handle++)
                 rows.Add((T)view.GetRow(handle));
             return rows;
+        }
+
+        /// <summary>Focuses the discount list's row of that name, after the pending reloads, and returns it.</summary>
+        public static DiscountTypeNative Focus(string name)
+        {
+            Pump();
+            var view = Field<BrarovoGridView>(Screen, "gridDiscountSystemView");
+            view.FocusedRowHandle = Rows<DiscountTypeNative>(view).FindIndex(d => d.Name == name);
+            return (DiscountTypeNative)view.GetFocusedRow();
         }
 
         /// <summary>The next modal windows, in turn, get these answers (e.g. a click on Yes, or a filled wizard).</summary>

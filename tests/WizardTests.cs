@@ -50,13 +50,6 @@ namespace Brarovo.DiscountSystem.Tests
             }
         }
 
-        private static DiscountTypeNative Focus(string name)
-        {
-            var view = TestHost.Field<BrarovoGridView>(TestHost.Screen, "gridDiscountSystemView");
-            view.FocusedRowHandle = TestHost.Rows<DiscountTypeNative>(view).FindIndex(d => d.Name == name);
-            return (DiscountTypeNative)view.GetFocusedRow();
-        }
-
         [Fact]
         public void AddStoresACardDiscountWithItsPeriodAndASurchargeOnTwoCategories()
         {
@@ -95,15 +88,14 @@ namespace Brarovo.DiscountSystem.Tests
             Assert.Equal(new[] { DayOfWeek.Monday, DayOfWeek.Friday }, item.DaysOfWeek.Select(d => d.ToDayOfWeek()).OrderBy(d => d).ToArray());
             Assert.Equal(string.Format(Resources.DiscountPeriodNameFormat, 2), stored.DiscountPeriod.NameLocal);
             Assert.NotNull(TestHost.Entity<DiscountPeriod>(server, stored.DiscountPeriod.NameLocal));
-            TestHost.Pump();
-            Assert.Equal("Карта теста", Focus("Карта теста")?.Name);
+            Assert.Equal("Карта теста", TestHost.Focus("Карта теста")?.Name);
         }
 
         [Fact]
         public void EditShowsTheStoredTypeAndSavesTheNewNameAndPeriod()
         {
             var server = TestHost.Start();
-            Focus("Счастливые часы −20%");
+            TestHost.Focus("Счастливые часы −20%");
             string shownName = null;
             TestHost.Answer(wizard =>
             {
