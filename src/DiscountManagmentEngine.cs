@@ -272,20 +272,23 @@ namespace Brarovo.DiscountSystem
 		/// <param name="name">Имя типа скидки.</param>
 		/// <param name="shortName">Короткое имя типа скидки.</param>
 		/// <param name="applyBeforeExcludedVat">Признак предоставления скидки до исключения из нее НДС.</param>
-		public static void UpdateSystemDiscount(DiscountTypeNative existingDiscount, string name, string shortName,
+		/// <returns>False when the call failed, was cancelled or was refused.</returns>
+		public static bool UpdateSystemDiscount(DiscountTypeNative existingDiscount, string name, string shortName,
 			bool applyBeforeExcludedVat)
 		{
-			// The cached entity is changed in place before the server call, so the local copy
-			// keeps the new values even if the update fails.
-			var currentDiscountType = EntityManager.INSTANCE.Get<DiscountType>(existingDiscount.Id);
+			// A copy of the cached entity is sent, so the cache changes only by the server's update.
+			var currentDiscountType = (DiscountType)EntityManager.INSTANCE.Get<DiscountType>(existingDiscount.Id).Copy();
 			currentDiscountType.NameLocal = name;
 			currentDiscountType.ShortName = new LocalizableValue(shortName);
 			currentDiscountType.ApplyBeforeExcludedVat = applyBeforeExcludedVat;
 
-			var call = new AsyncCallHelper<DiscountCardType>(MainFormInstance.MainForm);
+			var call = new AsyncCallHelper<DiscountServiceResult>(MainFormInstance.MainForm);
 			var serviceCall = ServiceClientFactory.DiscountService.UpdateDiscountType(new ByValue<DiscountType>(currentDiscountType));
-			// The result of the call is ignored, so callers get no success or failure.
-			call.Call(serviceCall);
+			if (!call.Call(serviceCall))
+				return false;
+			if (!call.Value.Success)
+				MainFormInstance.MainForm.ShowErrorMessage(call.Value.Message);
+			return call.Value.Success;
 		}
 		#endregion
 

@@ -411,12 +411,12 @@ namespace Brarovo.DiscountSystem
         /// <summary>
         /// Applies one value to every row for a single payment type. Every row was built in
         /// LoadData with a key for each payment column, so the indexer finds the key for any column
-        /// whose Tag is a payment type. As in the cell editor, only rows whose value changes reach
-        /// the engine, with the negated flag.
+        /// whose Tag is a payment type. As in the cell editor, service-fee rows are read-only and
+        /// only rows whose value changes reach the engine, with the negated flag.
         /// </summary>
         private static void SetConstraintsByPaymentType(IEnumerable<DiscountConstraint> constraints, PaymentTypeNative payment, bool value)
         {
-            foreach (var discount in constraints)
+            foreach (var discount in constraints.Where(c => !(c.DiscountType is ServiceFeeDiscountTypeNative)))
             {
                 var oldVal = discount.Constraints[payment.Id];
                 discount.Constraints[payment.Id] = value;

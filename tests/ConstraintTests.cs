@@ -55,10 +55,11 @@ namespace Brarovo.DiscountSystem.Tests
 
             var unbound = Stored(server).Where(c => c.Unbound).ToArray();
             Assert.Contains(unbound, c => c.PaymentType.NameLocal == "Наличные" && c.DiscountType.NameLocal == "Карта гостя 5%");
-            Assert.Equal(TestHost.Rows<object>(TestHost.Field<GridView>(TestHost.Screen, "gridViewlDiscountPaymentConstraint")).Count, unbound.Count(c => c.PaymentType.NameLocal == "Банковская карта"));
+            Assert.Equal(TestHost.Rows<object>(TestHost.Field<GridView>(TestHost.Screen, "gridViewlDiscountPaymentConstraint")).Count - 1, unbound.Count(c => c.PaymentType.NameLocal == "Банковская карта"));
             TestHost.Invoke(TestHost.Screen, "buttonRefresh_Click", null, EventArgs.Empty);
             Assert.False(Cell("Карта гостя 5%", "Наличные"));
             Assert.False(Cell("Комбо", "Банковская карта"));
+            Assert.True(Cell("Плата за обслуживание", "Банковская карта"));
             Assert.True(Cell("Комбо", "Наличные"));
         }
 

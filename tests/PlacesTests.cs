@@ -93,6 +93,8 @@ namespace Brarovo.DiscountSystem.Tests
             Assert.Equal(CheckState.Checked, State(places, "Москва"));
             Assert.Equal(CheckState.Unchecked, State(places, "Санкт-Петербург"));
             Assert.False(places.Single(p => p.PlaceName == "Столовая при офисе").Visible);
+            // Its unticked hidden department leaves Санкт-Петербург mixed in the data; on screen it mirrors Невский alone.
+            Assert.Equal(CheckState.Checked, State(ReopenedPlaces("Счастливые часы −20%"), "Санкт-Петербург"));
         }
 
         [Fact]

@@ -110,6 +110,7 @@ namespace Brarovo.DiscountSystem.Tests
                 var card = Page<DiscountCardPage>(wizard);
                 Control<RadioGroup>(card, "radioGroupDiscountSumMode").SelectedIndex = 1;
                 Assert.True(Control<CheckEdit>(card, "checkEditCanSetSum").Checked);
+                Control<BrarovoTextEdit>(card, "textEditFixedSum").Text = "";
                 Control<RadioGroup>(card, "radioGroupDiscountType").SelectedIndex = 1;
                 Control<RadioGroup>(card, "radioGroupDiscountApplicationType").SelectedIndex = 1;
                 Control<SpinEdit>(card, "cardTypePercentSpinEdit").Value = 7;
@@ -122,6 +123,7 @@ namespace Brarovo.DiscountSystem.Tests
             var stored = (DiscountCardType)TestHost.Entity<DiscountType>(server, "Сумма теста");
             Assert.Equal(DiscountCardMode.FLEXIBLE_SUM, stored.Mode);
             Assert.Equal(-7m, stored.Percent);
+            Assert.Equal(0m, stored.Sum ?? 0m);
             Assert.False(stored.IsCard || stored.CanApplyByCardNumber);
             Assert.NotNull(stored.ApplicationPriority);
         }

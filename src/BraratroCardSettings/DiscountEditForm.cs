@@ -32,8 +32,8 @@ namespace Brarovo.DiscountSystem.BraratroCardSettings
 
         private void buttonOk_Click(object sender, EventArgs e)
         {
-            model.Save();
-            DialogResult = DialogResult.OK;
+            if (model.Save())
+                DialogResult = DialogResult.OK;
         }
     }
 }

@@ -25,9 +25,10 @@ namespace Brarovo.DiscountSystem.BraratroCardSettings
 
         public bool CanSave => !Name.IsNullOrWhiteSpace() && !ShortName.IsNullOrWhiteSpace();
 
-        public void Save()
+        /// <summary>False when the discount was not saved.</summary>
+        public bool Save()
         {
-            DiscountManagmentEngine.UpdateSystemDiscount(discount, Name.Trim(), ShortName.Trim(), ApplyBeforeExcludedVat);
+            return DiscountManagmentEngine.UpdateSystemDiscount(discount, Name.Trim(), ShortName.Trim(), ApplyBeforeExcludedVat);
         }
     }
 }

@@ -152,9 +152,9 @@ namespace Brarovo.DiscountSystem.DiscountSettings
                                                              : (int?)spinEditDiscountApplicationPriority.Value;
                 discountTypeNative.FixedSumMode = isSumMode;
                 discountTypeNative.CanSetSum = checkEditCanSetSum.Checked;
-                // Same sign rule as Percent. The cast throws if the fixed sum editor holds null,
-                // which its null-input setting allows.
-                discountTypeNative.Sum = (decimal)textEditFixedSum.EditValue*(radioGroupDiscountType.SelectedIndex == 0 ? 1 : -1);
+                // Same sign rule as Percent. An empty fixed sum editor, which its null-input
+                // setting allows, is stored as no sum.
+                discountTypeNative.Sum = (decimal)(textEditFixedSum.EditValue ?? 0m)*(radioGroupDiscountType.SelectedIndex == 0 ? 1 : -1);
             }
         }
 

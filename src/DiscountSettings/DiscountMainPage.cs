@@ -89,12 +89,11 @@ namespace Brarovo.DiscountSystem.DiscountSettings
         /// <param name="byNextButton">При переходе к странице кнопкой "вперед"</param>
         public override void OnActivate(bool byNextButton)
         {
-            //если создаем новый, то все с самого начала иначе, если мы укже когда-то шагали вперед, то список будет содержать прошлые типы скидок
-            if (!isNewDiscountType)
-                listBoxTypes.Items.Clear();
+            //список заполняется заново, иначе, если мы уже когда-то шагали вперед, то список будет содержать прошлые типы скидок
+            listBoxTypes.Items.Clear();
 
             //загружаем все типы скидок
-            foreach (var n in DiscountTypeFactory.StoredTypes.Where(n => discountTypeWrp.DiscountType == null || discountTypeWrp.DiscountType.TypeName == n.TypeName))
+            foreach (var n in DiscountTypeFactory.StoredTypes.Where(n => isNewDiscountType || discountTypeWrp.DiscountType.TypeName == n.TypeName))
                 listBoxTypes.Items.Add(new NamedValue(n.FriendlyName, n));
             // Выбираем по умолчанию Дисконтную карту
             if (isNewDiscountType)

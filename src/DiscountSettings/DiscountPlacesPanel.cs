@@ -76,11 +76,10 @@ namespace Brarovo.DiscountSystem.DiscountSettings {
 		}
 
 		private void InitialChecks() {
-			// Only the ancestors of the first meaningful record are recomputed, because of the
-			// break. Other ancestors keep the state they were loaded with.
+			// The ancestors of every meaningful record are recomputed, so no branch keeps the
+			// state it was loaded with.
 			foreach (DiscountPlace record in from record in records where record.IsMeaningfulEntity select record) {
 				CheckParents(record);
-				break;
 			}
 		}
 
