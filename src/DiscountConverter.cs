@@ -43,7 +43,7 @@ namespace Brarovo.DiscountSystem {
 					IsCategorisedDiscount = discountCardTypeNative.IsCategorisedDiscount,
 					PrintDetailedInPrecheque = discountCardTypeNative.PrintDetailedInPrecheque,
 					ApplicationPriority = discountCardTypeNative.ApplicationPriority,
-					CanBeAppliedSelectively = discountCardTypeNative.СanBeAppliedSelectively,
+					CanBeAppliedSelectively = discountCardTypeNative.CanBeAppliedSelectively,
 					MinOrderSum = discountCardTypeNative.MinOrderSum,
 					Mode = discountCardTypeNative.FixedSumMode ? discountCardTypeNative.CanSetSum ? DiscountCardMode.FLEXIBLE_SUM : DiscountCardMode.FIXED_SUM : DiscountCardMode.PERCENT,
 					Sum = discountCardTypeNative.Sum
@@ -91,7 +91,7 @@ namespace Brarovo.DiscountSystem {
 					IsCategorisedDiscount = discountCardType.IsCategorisedDiscount,
 					PrintDetailedInPrecheque = discountCardType.PrintDetailedInPrecheque,
 					ApplicationPriority = discountCardType.ApplicationPriority,
-					СanBeAppliedSelectively = discountCardType.CanBeAppliedSelectively,
+					CanBeAppliedSelectively = discountCardType.CanBeAppliedSelectively,
 					MinOrderSum = discountCardType.MinOrderSum,
 					DiscountInCategory = DiscountInCategoryConverter.DiscountInCategoryDataToNative( discountCardType ),
 					FixedSumMode = discountCardType.Mode.In( DiscountCardMode.FIXED_SUM, DiscountCardMode.FLEXIBLE_SUM ),

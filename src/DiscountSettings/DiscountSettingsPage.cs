@@ -579,8 +579,8 @@ namespace Brarovo.DiscountSystem.DiscountSettings
         /// keeps its current state.
         /// </summary>
         private readonly PropertyInfo canBeAppliedSelectively = new PropertyInfo(
-            (t, cb) => { if (t is DiscountCardTypeNative discountCardTypeNative) cb.Checked = discountCardTypeNative.СanBeAppliedSelectively; },
-            (t, cb) => { if (t is DiscountCardTypeNative discountCardTypeNative) discountCardTypeNative.СanBeAppliedSelectively = cb.Checked; });
+            (t, cb) => { if (t is DiscountCardTypeNative discountCardTypeNative) cb.Checked = discountCardTypeNative.CanBeAppliedSelectively; },
+            (t, cb) => { if (t is DiscountCardTypeNative discountCardTypeNative) discountCardTypeNative.CanBeAppliedSelectively = cb.Checked; });
         private readonly PropertyInfo isCombinable = new PropertyInfo(
             (t, cb) => { cb.Checked = t.IsCombinable; },
             (t, cb) => { t.IsCombinable = cb.Checked; });

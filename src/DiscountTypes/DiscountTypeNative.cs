@@ -67,7 +67,7 @@ namespace Brarovo.DiscountSystem.DiscountTypes
         public bool IsCategorisedDiscount { get; set; }
         public bool PrintDetailedInPrecheque { get; set; }
         public int? ApplicationPriority { get; set; }
-        public bool СanBeAppliedSelectively { get; set; }
+        public bool CanBeAppliedSelectively { get; set; }
         public decimal? MinOrderSum { get; set; }
         public IList<PercentDiscountInCategory> DiscountInCategory { get; set; }
         public bool FixedSumMode { get; set; }
