@@ -28,19 +28,19 @@ namespace Brarovo.DiscountSystem
 		/// </summary>
 		public static EntityCompletionDataModel<DiscountCardType> GetManualCardDiscount(bool initCustomString)
 		{
-			var ccs = new CardDiscountCompletionModel();
+			var completionModel = new CardDiscountCompletionModel();
 			if (initCustomString)
-				ccs.InitCustomString(Resources.BrarovoCompletionModelsCardDiscountCustomStringWithoutDiscount);
+				completionModel.InitCustomString(Resources.BrarovoCompletionModelsCardDiscountCustomStringWithoutDiscount);
 			// Both hard filters must pass, so only manual, selectable card types are offered.
-			ccs.AddHardFilter("", ct => !ct.IsAutomatic);
-			ccs.AddHardFilter("", ct => ct.IsSelectable);
+			completionModel.AddHardFilter("", ct => !ct.IsAutomatic);
+			completionModel.AddHardFilter("", ct => ct.IsSelectable);
 			
-			ccs.EditorFactory = new IEntityEditFactoryNoGenImpl<DiscountCardType>(new DiscountCardTypeEditFactory());
+			completionModel.EditorFactory = new IEntityEditFactoryNoGenImpl<DiscountCardType>(new DiscountCardTypeEditFactory());
 			
-			ccs.CanShowAddButton = true;
-			ccs.CanShowEditButton = true;
+			completionModel.CanShowAddButton = true;
+			completionModel.CanShowEditButton = true;
 			
-			return ccs;
+			return completionModel;
 		}
 		
 		#region Discount
@@ -307,14 +307,14 @@ namespace Brarovo.DiscountSystem
 		private static bool AddDiscountPeriod(object nativeDiscountPeriod, out string errorMsg)
 		{
 			errorMsg = "";
-			var discountType = DiscountConverter.PeriodDataFromNative((DiscountPeriodNative) nativeDiscountPeriod);
+			var discountPeriod = DiscountConverter.PeriodDataFromNative((DiscountPeriodNative) nativeDiscountPeriod);
 			var call = new AsyncCallHelper<DiscountServiceResult>
 				{
 					Message = Resources.AddDiscountPeriodMessage,
 					ErrorMessage = Resources.AddDiscountPeriodErrorMessage,
 					CancelMessage = Resources.AddDiscountPeriodCancelMessage
 				};
-			var serviceCall = ServiceClientFactory.DiscountService.AddDiscountPeriod(new ByValue<DiscountPeriod>(discountType));
+			var serviceCall = ServiceClientFactory.DiscountService.AddDiscountPeriod(new ByValue<DiscountPeriod>(discountPeriod));
 			if(!call.Call(serviceCall))
 				return true;
 			var res = call.Value;
@@ -327,7 +327,7 @@ namespace Brarovo.DiscountSystem
 		private static bool UpdateDiscountPeriod(object nativeDiscountPeriod, out string errorMsg)
 		{
 			errorMsg = "";
-			var discountType = DiscountConverter.PeriodDataFromNative((DiscountPeriodNative) nativeDiscountPeriod);
+			var discountPeriod = DiscountConverter.PeriodDataFromNative((DiscountPeriodNative) nativeDiscountPeriod);
 			var call =
 				new AsyncCallHelper<DiscountServiceResult>
 					{
@@ -335,7 +335,7 @@ namespace Brarovo.DiscountSystem
 						ErrorMessage = Resources.UpdateDiscountPeriodErrorMessage,
 						CancelMessage = Resources.UpdateDiscountPeriodCancelMessage
 					};
-			var serviceCall = ServiceClientFactory.DiscountService.CreateOrUpdateDiscountPeriod(new ByValue<DiscountPeriod>(discountType));
+			var serviceCall = ServiceClientFactory.DiscountService.CreateOrUpdateDiscountPeriod(new ByValue<DiscountPeriod>(discountPeriod));
 			if(!call.Call(serviceCall))
 				return true;
 			var res = call.Value;
@@ -348,14 +348,14 @@ namespace Brarovo.DiscountSystem
 		private static bool DeleteDiscountPeriod(object nativeDiscountPeriod, out string errorMsg)
 		{
 			errorMsg = "";
-			var discountType = DiscountConverter.PeriodDataFromNative((DiscountPeriodNative) nativeDiscountPeriod);
+			var discountPeriod = DiscountConverter.PeriodDataFromNative((DiscountPeriodNative) nativeDiscountPeriod);
 			var call = new AsyncCallHelper<bool>
 				{
 					Message = Resources.DeleteDiscountPeriodMessage,
 					ErrorMessage = Resources.DeleteDiscountPeriodErrorMessage,
 					CancelMessage = Resources.DeleteDiscountPeriodCancelMessage
 				};
-			var serviceCall = ServiceClientFactory.DiscountService.RemoveDiscountPeriod(discountType.Id);
+			var serviceCall = ServiceClientFactory.DiscountService.RemoveDiscountPeriod(discountPeriod.Id);
 			// As for the discount type, only an explicit false from the server counts as failure.
 			return !call.Call(serviceCall) || call.Value;
 		}
@@ -363,14 +363,14 @@ namespace Brarovo.DiscountSystem
 		public static bool RestoreDiscountPeriod(object nativeDiscountPeriod, out string errorMsg)
 		{
 			errorMsg = "";
-			var discountType = DiscountConverter.PeriodDataFromNative((DiscountPeriodNative) nativeDiscountPeriod);
+			var discountPeriod = DiscountConverter.PeriodDataFromNative((DiscountPeriodNative) nativeDiscountPeriod);
 			var call = new AsyncCallHelper<bool>
 				{
 					Message = Resources.RestoreDiscountPeriodMessage,
 					ErrorMessage = Resources.RestoreDiscountPeriodErrorMessage,
 					CancelMessage = Resources.RestoreDiscountPeriodCancelMessage
 				};
-			var serviceCall = ServiceClientFactory.DiscountService.RestoreDiscountPeriod(discountType.Id);
+			var serviceCall = ServiceClientFactory.DiscountService.RestoreDiscountPeriod(discountPeriod.Id);
 			return !call.Call(serviceCall) || call.Value;
 		}
 

@@ -131,26 +131,26 @@ namespace Brarovo.DiscountSystem
             Dictionary<Guid, CorporatedEntity> parents =
                 MultiDepartments.Instance.NotDeletedDepartments.Select(department => department.Parent).GroupBy(parent => parent.Id).ToDictionary(group => group.Key, group => group.First());
 
-            foreach (var pairs in childPlaces.GroupBy(dp => dp.ParentId).ToDictionary(dp => dp.Key, dp => dp.ToArray()))
+            foreach (var childGroup in childPlaces.GroupBy(dp => dp.ParentId).ToDictionary(dp => dp.Key, dp => dp.ToArray()))
             {
                 //получаме состояние родительского элемента
                 CheckState parentState = CheckState.Indeterminate;
                 // The parent's state is derived from its children: three checked children give
                 // Checked, three unchecked give Unchecked, and two checked with one unchecked give
                 // Indeterminate.
-                if (pairs.Value.All(place => place.Included == CheckState.Checked))
+                if (childGroup.Value.All(place => place.Included == CheckState.Checked))
                 {
                     parentState = CheckState.Checked;
                 }
-                else if (pairs.Value.All(place => place.Included == CheckState.Unchecked))
+                else if (childGroup.Value.All(place => place.Included == CheckState.Unchecked))
                 {
                     parentState = CheckState.Unchecked;
                 }
 
-                bool isVisible = pairs.Value.Any(place => place.Visible);
+                bool isVisible = childGroup.Value.Any(place => place.Visible);
                 // Every child must have a non-null ParentId that is present in parents. Otherwise
                 // .Value or the indexer throws.
-                var parent = parents[pairs.Key.Value];
+                var parent = parents[childGroup.Key.Value];
                 // The parent's own Parent must be non-null. The parent is visible if any of its
                 // children is visible.
                 var parentDiscountPlace = new DiscountPlace(parent.Id, parent.NameLocal, false, parent.Parent.Id, parentState, isVisible);

@@ -342,11 +342,11 @@ namespace Brarovo.DiscountSystem.DiscountSettings
         /// </summary>
         private void listBoxTypes_SelectedIndexChanged(object sender, EventArgs e)
         {
-            var typeName = (listBoxTypes.SelectedItem as NamedValue)?.Value;
-            if (typeName == null)
+            var selectedType = (listBoxTypes.SelectedItem as NamedValue)?.Value;
+            if (selectedType == null)
                 return;
 
-            var isDiscountCard = ((DiscountTypeFactory)typeName).TypeName == "DiscountCard";
+            var isDiscountCard = ((DiscountTypeFactory)selectedType).TypeName == "DiscountCard";
 
             pnlMinOrderSum.Enabled = isDiscountCard;
             if (!isDiscountCard)
