@@ -174,8 +174,7 @@ namespace Brarovo.DiscountSystem {
 			CopyRightsFromNative( discountTypeNative.Rights, out var rights );
 			discountType.Rights = rights;
 
-			var period = PeriodDataFromNative( discountTypeNative.DiscountPeriod );
-			discountType.DiscountPeriod = period;
+			discountType.DiscountPeriod = PeriodDataFromNative( discountTypeNative.DiscountPeriod );
 
 			DiscountPlacesConverter.DiscountPlacesFromNative( discountType, discountTypeNative );
 		}
@@ -203,8 +202,7 @@ namespace Brarovo.DiscountSystem {
 			discountTypeNative.IsAllowedForDeliveryByCourier = discountType.ServiceTypes.Contains( OrderServiceType.DELIVERY_BY_COURIER );
 			discountTypeNative.IsAllowedForDeliveryPickup = discountType.ServiceTypes.Contains( OrderServiceType.DELIVERY_PICKUP );
 
-			var rights = CopyRightsToNative( discountType.Rights );
-			discountTypeNative.Rights = rights;
+			discountTypeNative.Rights = CopyRightsToNative( discountType.Rights );
 
 			discountTypeNative.DiscountPeriod = PeriodDataToNative( discountType.DiscountPeriod );
 

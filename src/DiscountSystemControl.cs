@@ -109,9 +109,9 @@ namespace Brarovo.DiscountSystem
                 foreach (var paymentType in paymentTypes)
                 {
                     // Проверяем основной словарь ограничения
-                    var ava = !constraints.Contains(new PaymentTypeDiscountTypePair(paymentType.Id, discountType.Id));
+                    var allowed = !constraints.Contains(new PaymentTypeDiscountTypePair(paymentType.Id, discountType.Id));
                     
-                    row.Constraints.Add(paymentType.Id, ava);
+                    row.Constraints.Add(paymentType.Id, allowed);
                 }
 
                 dataSource.Add(row);
@@ -131,8 +131,7 @@ namespace Brarovo.DiscountSystem
             var focusedRowHandle = gridDiscountSystemView.FocusedRowHandle;
             if (!(gridDiscountSystemView.IsValidRowHandle(focusedRowHandle) && gridDiscountSystemView.IsDataRow(focusedRowHandle)))
                 return null;
-            var discountType = gridDiscountSystemView.GetRow(focusedRowHandle) as DiscountTypeNative;
-            return discountType;
+            return gridDiscountSystemView.GetRow(focusedRowHandle) as DiscountTypeNative;
         }
 
         private void buttonAdd_Click(object sender, EventArgs e)

@@ -62,9 +62,9 @@ namespace Brarovo.DiscountSystem.DiscountSettings
                 checkEditApplyForAllTypes.Checked = !discountTypeNative.IsCategorisedDiscount;
                 checkEditPrintDetailedInPrecheque.Checked = discountTypeNative.PrintDetailedInPrecheque;
 
-                // A stored priority means Serial (index 1); none means Parallel (index 0),
-                // matching the enum order.
-                radioGroupDiscountApplicationType.SelectedIndex = discountTypeNative.ApplicationPriority.HasValue ? 1 : 0;
+                // A stored priority means Serial; none means Parallel. The radio items follow
+                // the enum order.
+                radioGroupDiscountApplicationType.SelectedIndex = (int)(discountTypeNative.ApplicationPriority.HasValue ? DiscountApplicationType.Serial : DiscountApplicationType.Parallel);
                 // With no stored priority, the value offered is one above the highest priority of
                 // the other card types.
                 spinEditDiscountApplicationPriority.Value = discountTypeNative.ApplicationPriority ?? GetFreeApplicationPriority();
